@@ -1,0 +1,118 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SocialPlatforms;
+
+public class GameManager : SingeltonBase<GameManager> {
+
+    private int score = 0;
+    [HideInInspector]
+    public bool isGameOver = false;
+    public bool isGamePlay = false;
+
+    private void Start() {
+    }
+    private void Update() {
+    }
+
+    public void ReturnFromGame() {
+        SingeltonBase<AllMenus>.Instance.isReturnFromGamePlay = true;
+        SingeltonBase<AllMenus>.Instance.loading.SetActive(true);
+        SingeltonBase<AllMenus>.Instance.loading.GetComponent<LoadingScene>().LoadMenuScene();
+    }
+
+    public void TimeUp(float t) {
+        SingeltonBase<SoundManager>.Instance.PlayLevelFailSound();
+        isGamePlay = false;
+        Invoke("LevelFail", t);
+    }
+
+    public void LevelFail(float t) {
+        SingeltonBase<SoundManager>.Instance.PlayLevelFailSound();
+        isGamePlay = false;
+        Invoke("LevelFail", t);
+    }
+
+    public void LevelFail() {
+        isGamePlay = false;
+        SingeltonBase<AllMenus>.Instance.HideMenus();
+        SingeltonBase<AllMenus>.Instance.levelfail.SetActive(true);
+        SingeltonBase<AdsManager>.Instance.ShowFullScreenAd();
+    }
+
+    public void LevelComplete(float t) {
+        SingeltonBase<SoundManager>.Instance.PlayLevelCompleteSound();
+        isGamePlay = false;
+        Invoke("levelCompleted", t);
+    }
+
+    public void AddCoins(int coins) {
+        UserData.totalCoins += coins;
+    }
+
+    void levelCompleted() {
+        SingeltonBase<AllMenus>.Instance.HideMenus();
+        SingeltonBase<AllMenus>.Instance.levelcomplete.SetActive(true);
+        if(UserData.currentLevel == UserData.unlockedLevel[UserData.currentEpisode]) {
+            UserData.unlockedLevel[UserData.currentEpisode]++;
+        }
+        
+        if((UserData.unlockedLevel[UserData.currentEpisode] >= 8) && ((UserData.currentEpisode + 1)) < 2) {
+            UserData.unlockedEpisodes[UserData.currentEpisode + 1] = true;
+        }
+
+        SingeltonBase<UserData>.Instance.SaveData();
+        SingeltonBase<AdsManager>.Instance.ShowFullScreenAd();
+    }
+
+    public void RateUs() {
+        if(!UserData.isRated && (UserData.countForRate % GameConstants.showRateAfter == 0)) {
+            SingeltonBase<AllMenus>.Instance.RatePopup.SetActive(true);
+        }
+    }
+
+    public void AddPurchasedCoins(int coins) {
+        UserData.totalCoins += coins;
+        SingeltonBase<UserData>.Instance.SaveData();
+    }
+
+    private void CalculateTime() {
+        if(SingeltonBase<AdsManager>.Instance.isAdsAvailable  || UserData.isAdsRemoved) {
+            UserData.TotalPlayTime += Time.deltaTime;
+            var hours = Mathf.FloorToInt(UserData.TotalPlayTime / 3600);
+            var timeLeft = UserData.TotalPlayTime % 3600;
+            var mins = Mathf.FloorToInt(timeLeft / 60);
+            timeLeft %= 60;
+            var secs = Mathf.FloorToInt(timeLeft);
+            var cent = timeLeft - float.Parse(secs.ToString());
+            cent *= 100;
+            string h = string.Empty, m = string.Empty, s = string.Empty;
+            if(hours < 10) {
+                h = "0" + hours.ToString();
+            }
+            else {
+                h = hours.ToString();
+            }
+            if(mins < 10) {
+                m = "0" + mins.ToString();
+            }
+            else {
+                m = mins.ToString();
+            }
+            if(secs < 10) {
+                s = "0" + secs.ToString();
+            }
+            else {
+                s = secs.ToString();
+            }
+        }
+    }
+
+    IEnumerator PostScreenshot() {
+        yield return new WaitForEndOfFrame();
+        int width = Screen.width;
+        int height = Screen.height;
+        Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
+        tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
+        tex.Apply();
+    }
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class LevelButton : MonoBehaviour
+{
+	public int LevelNo;
+	public GameObject LockIcon;
+	private bool isUnlocked=false;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		if(8 <= LevelNo)
+		{
+			gameObject.SetActive(false);
+		}
+	}
+	
+	void OnEnable()
+	{
+		if(LevelNo <= UserData.unlockedLevel[UserData.currentEpisode])
+		{
+			isUnlocked = true;
+			LockIcon.SetActive(false);
+		}
+		else
+		{
+			isUnlocked = false;
+			LockIcon.SetActive(true);
+		}
+	}
+	
+	
+	public void PlayLevel()
+	{
+		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		
+		if(isUnlocked)
+		{
+			UserData.currentLevel = LevelNo;
+			
+			SingeltonBase<AllMenus>.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
+			SingeltonBase<AllMenus>.Instance.loading.SetActive(true);
+			SingeltonBase<AllMenus>.Instance.levelmenu.SetActive(false);
+			
+			GoogleAnalytics.Client.SendEventHit ("Menu", "LevelMenu", "Episode" + UserData.currentEpisode + "Level" + LevelNo, -1);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+}

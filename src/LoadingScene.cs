@@ -1,0 +1,74 @@
+using UnityEngine;
+using System.Collections;
+
+public class LoadingScene : MonoBehaviour {
+	
+	public UISlider progressBar;
+	
+	AsyncOperation async = null;
+	bool isLoaded = false;
+	private string levelName;
+	
+	void OnEnable()
+	{
+		SingeltonBase<SoundManager>.Instance.PauseSound();		
+	}
+	
+	void OnDisable()
+	{
+		SingeltonBase<SoundManager>.Instance.ResumeSound();
+	}
+	
+	public void LoadMenuScene()
+	{
+		gameObject.SetActive(true) ;
+		progressBar.value = 0;
+		
+		SingeltonBase<AllMenus>.Instance.HideMenus();
+		
+		levelName = GameConstants.menusScene;
+		
+		isLoaded = false;
+		
+		StartCoroutine("LoadALevel");
+	}
+	
+	public void LoadGamePlayScene()
+	{
+		progressBar.value = 0;
+		
+		levelName = GameConstants.scenes[UserData.currentEpisode];
+		
+		isLoaded = false;
+		
+		gameObject.SetActive(true) ;
+		StartCoroutine("LoadALevel");
+	}
+	
+	IEnumerator LoadALevel() 
+	{
+		async = Application.LoadLevelAsync(levelName);
+		yield return async;
+	}
+	
+	void Update() {
+		
+		if(async!= null && !isLoaded)
+		{
+			progressBar.value = async.progress;
+			if(progressBar.value >= 1f)
+			{
+				isLoaded = true;
+			
+				Invoke("SceneLoaded", 2f);
+			}
+		}
+	}
+	
+	void SceneLoaded()
+	{
+		StopCoroutine("LoadALevel");
+		
+		gameObject.SetActive(false);
+	}
+}

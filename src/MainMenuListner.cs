@@ -1,0 +1,72 @@
+using UnityEngine;
+
+public class MainMenuListner : MonoBehaviour
+{
+	private MainMenuData mainMenuData;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		mainMenuData = GetComponent<MainMenuData>();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+	
+	void OnEnable()
+	{
+		SingeltonBase<AdsManager>.Instance.HideBanner();
+		
+		GoogleAnalytics.Client.SendScreenHit ("MENU");
+	}
+	
+	public void Play()
+	{
+		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		
+		GoogleAnalytics.Client.SendEventHit ("Menu", "MainMenu", "Play", -1);
+	}
+	
+	public void Sound()
+	{
+		SingeltonBase<SoundManager>.Instance.SetSound();
+		SingeltonBase<SoundManager>.Instance.PlayMenuBackgroundSound();
+		
+		mainMenuData.SetData();
+		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		
+		GoogleAnalytics.Client.SendEventHit ("MainMenu", "Sound", "Selected", -1);
+	}
+	
+	public void ShowLeaderBoard()
+	{
+		SingeltonBase<GooglePlayServicesManager>.Instance.CallForShowLeaderBoard();
+		
+		GoogleAnalytics.Client.SendEventHit ("MainMenu", "LeaderBoard", "Selected", -1);
+	}
+	
+	public void RemoveAd()
+	{
+		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		
+		InappManager.purchase("com.jallefen.climbup.pkg0");
+		
+		GoogleAnalytics.Client.SendEventHit ("MainMenu", "RemoveAds", "Selected", -1);
+	}
+	
+	public void MoreGames()
+	{
+		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		
+		GoogleAnalytics.Client.SendEventHit ("MainMenu", "MoreGame", "Selected", -1);
+		
+		Application.OpenURL("market://search?q=mimeza&c=apps");
+	}
+	
+	public void CancelTapDaq()
+	{
+		mainMenuData.TapDaqPopup.SetActive(false);
+	}
+}

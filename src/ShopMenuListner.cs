@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class ShopMenuListner : MonoBehaviour
+{
+	public UILabel totalCoins;
+	
+	public UILabel[] packagePrices = new UILabel[5];
+	public UILabel[] packageAmount = new UILabel[5];
+	
+	// Use this for initialization
+	void Start ()
+	{
+		GoogleAnalytics.Client.SendScreenHit ("SHOP");
+		InitData();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+	
+	public void InitData()
+	{
+		totalCoins.text = UserData.totalCoins.ToString();
+		
+		for(int i = 0 ; i < 5 ; i++)
+		{
+			packagePrices[i].text = MetaData.inappPackagesPrices[i].ToString();
+			packageAmount[i].text = "+" + SingeltonBase<MetaData>.Instance.inappPackegesAmount[i].ToString();
+		}
+	}
+	
+	public void HideShop()
+	{
+		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		
+		GoogleAnalytics.Client.SendEventHit ("Shop", "Hide", "Selected", -1);
+	}
+	
+	public void PurchaseCoins(string packageNo)
+	{
+		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		
+		InappManager.purchase(MetaData.PACKAGE_KEYS[int.Parse(packageNo)]);
+		
+		GoogleAnalytics.Client.SendEventHit ("Shop", "Buy", "pkg" + packageNo, -1);
+	}
+}
