@@ -21,6 +21,7 @@ public class FadeMaterial : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		StartCoroutine(fading());
 	}
 	
 	IEnumerator fading()
@@ -35,12 +36,12 @@ public class FadeMaterial : MonoBehaviour {
 		
 		if(alpha <= 0)
 		{
-			fadeIn();
+			fadeOut();
 		}
 		
 		if(alpha >= 1)
 		{
-			fadeOut();
+			fadeIn();
 			
 		}
 	}

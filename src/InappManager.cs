@@ -22,6 +22,10 @@ public class InappManager : MonoBehaviour {
             return;
         }
 
+        SA_Singleton<AndroidInAppPurchaseManager>.instance.ActionProductPurchased += OnProcessingPurchasedProduct;
+        SA_Singleton<AndroidInAppPurchaseManager>.instance.ActionProductConsumed += OnProcessingConsumeProduct;
+        SA_Singleton<AndroidInAppPurchaseManager>.instance.ActionStoreLoaded += UpdateStoreData;
+
         SA_Singleton<AndroidInAppPurchaseManager>.instance.addProduct("com.jallefen.climbup.pkg0");
         for(int i = 0; i < 5; i++) {
             SA_Singleton<AndroidInAppPurchaseManager>.instance.addProduct(MetaData.PACKAGE_KEYS[i]);

@@ -16,7 +16,7 @@ public class LevelFailData : MonoBehaviour
 	{
 		int bonus = GameConstants.LevelfailBonus + Mathf.CeilToInt(UserData.remainingTimeForLevel / 2f);
 		
-		levelBonusLbl.text = GameConstants.LevelBonus.ToString();
+		levelBonusLbl.text = GameConstants.LevelfailBonus.ToString();
 		
 		timeBonusLbl.text = Mathf.CeilToInt(UserData.remainingTimeForLevel).ToString();
 		

@@ -175,6 +175,7 @@ public class PlayerController : MonoBehaviour
         isCollided = false;
         Time.timeScale = 1f;
         player_rigidbody = GetComponent<Rigidbody>();
+        emptyBody = transform.FindChild("EmptyBody").gameObject;
         surpriseCount = 0;
         CollisionDetect = false;
         frontTurn = true;

@@ -11,6 +11,7 @@ public class PushNotificationManager : MonoBehaviour {
         gotFreeCoins = false;
         extraMessage = null;
         PlayerPrefs.SetInt("FreeCoin", 0);
+        OneSignal.Init(MetaData.ONE_SIGNAL_APP_ID, MetaData.GOOGLE_PROJECT_NUMBER, HandleNotification);
     }
 
     static void HandleNotification(string message, Dictionary<string, object> additionalData, bool isActive) {
