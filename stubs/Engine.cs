@@ -194,7 +194,6 @@ namespace UnityEngine
             set { localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -218,7 +217,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
-        public static int frameCount { get; internal set; }
     }
 
     /// <summary>The stand-in's own controls: scenes, the frame loop, prefabs, contacts, output.</summary>
@@ -226,7 +224,6 @@ namespace UnityEngine
     {
         public const float FrameStep = 0.05f;
         public static TextWriter Out = Console.Out;
-        public static readonly List<string> Errors = new List<string>();
         static readonly List<GameObject> all = new List<GameObject>();
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
@@ -289,9 +286,7 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 var inner = e.InnerException;
-                string line = inner.GetType().Name + ": " + inner.Message + " (" + c.GetType().Name + "." + name + ")";
-                Errors.Add(line);
-                Log("Exception: " + line);
+                Log("Exception: " + inner.GetType().Name + ": " + inner.Message + " (" + c.GetType().Name + "." + name + ")");
                 return null;
             }
         }
@@ -447,7 +442,6 @@ namespace UnityEngine
             try { if (!r.routine.MoveNext()) return false; }
             catch (Exception e)
             {
-                Errors.Add(e.Message);
                 Log("Exception: " + e.GetType().Name + ": " + e.Message + " (coroutine of " + r.owner.GetType().Name + ")");
                 return false;
             }
@@ -536,7 +530,6 @@ namespace UnityEngine
                     op.isDone = true;
                 }
             }
-            Time.frameCount++;
         }
 
         /// <summary>Presses the button that OnGUI draws with this label during the next frame.</summary>

@@ -49,7 +49,6 @@ namespace UnityEngine
         public GameObject gameObject { get; }
         public Transform transform => gameObject.transform;
         public Rigidbody rigidbody => gameObject.GetComponent<Rigidbody>();
-        public Collider collider => gameObject.GetComponent<Collider>();
     }
 
     public class Camera : Behaviour
@@ -114,8 +113,7 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture };
     }
 
     public static class Screen
@@ -223,11 +221,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Engine.Log("log: " + message);
-        public static void LogError(object message)
-        {
-            Engine.Errors.Add(message?.ToString());
-            Engine.Log("error: " + message);
-        }
+        public static void LogError(object message) => Engine.Log("error: " + message);
     }
 
     /// <summary>A real HTTP GET; it honours the http_proxy setting, so a server on this machine can answer.</summary>
