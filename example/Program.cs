@@ -83,7 +83,8 @@ public class Session
     static GameObject Find(string name) =>
         Engine.Live().FirstOrDefault(g => g.activeInHierarchy && g.name == name) ?? GameObject.FindGameObjectWithTag(name);
 
-    static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+    /// <summary>An object's place in its hierarchy, as "AllMenus/Shop/Hide".</summary>
+    public static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
     string Click(string name)
     {

@@ -54,8 +54,7 @@ public class World
 
     /// <summary>An active object by name, or by the end of its path ("AllMenus/Shop").</summary>
     public static GameObject Find(string name) => 
-        Engine.Live().FirstOrDefault(g => g.activeInHierarchy && ("/" + PathOf(g.transform)).EndsWith("/" + name));
-    static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+        Engine.Live().FirstOrDefault(g => g.activeInHierarchy && ("/" + Session.Path(g.transform)).EndsWith("/" + name));
     public static bool Shown(string panel) => Find(panel) != null;
     public static string Text(string panel, string label) =>
         Engine.Live().First(g => g.name == label && g.transform.parent.name == panel).GetComponent<UILabel>().text;
