@@ -182,6 +182,7 @@ public class PlayerController : MonoBehaviour
         //reset the animator bool values
         this.gameObject.GetComponent<Animator>().SetBool("IsIdle", true);
         this.gameObject.GetComponent<Animator>().SetBool("IsGameOver", false);
+        GameManager.Instance.isGameOver = false;
         isPreviousStateRun = false;
         jumpState = false;
         attackedAnimal = null;

@@ -255,7 +255,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Props_add_coins_the_prey_is_knocked_away_and_the_Cone_ends_in_a_game_over()
+    public void Props_add_coins_the_prey_is_knocked_away_and_the_Cone_ends_in_a_game_over_that_the_next_level_leaves()
     {
         Run(w =>
         {
@@ -272,6 +272,9 @@ public class LevelTests
             Assert.True(SingeltonBase<GameManager>.Instance.isGameOver);
             Assert.True(Bool(Player, "IsGameOver"));
             Assert.NotEqual(0f, Player.transform.FindChild("EmptyBody").localEulerAngles.y);
+            w.Do("click Pause", "click PauseMenu/Restart", "wait 3", "joystick 0 0.5", "wait 1");
+            Assert.True(Bool(Player, "IsRun"));
+            Assert.False(Bool(Player, "IsGameOver"));
             Assert.DoesNotContain("Exception", w.Printed);
         });
     }
