@@ -114,6 +114,10 @@ public class Session
                 " " + string.Join(",", player.GetComponent<Animator>().TrueBools));
             foreach (var g in Engine.Live().Where(g => g.activeInHierarchy && (g.name == "Pedestrian" || g.GetComponent<MapHandler>() != null)))
                 output.WriteLine(g.name + " at " + g.transform.position + (g.GetComponent<Animator>() is Animator a ? " " + string.Join(",", a.TrueBools) : ""));
+            foreach (var g in Engine.Live().Where(g => g.activeInHierarchy && (g.name == "CoinPopup" || g.name == "Parking")))
+                output.WriteLine(g.name + " at " + g.transform.position + (g.GetComponent<SpriteRenderer>() is SpriteRenderer sprite
+                    ? " scale " + g.transform.localScale + " alpha " + sprite.color.a.ToString("0.00")
+                    : " alpha " + g.GetComponent<Renderer>().material.color.a.ToString("0.00")));
         }
         foreach (var image in Engine.Live().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Image>()).Where(i => i != null))
             output.WriteLine(image.name + " shows " + (image.sprite == null ? "nothing" : image.sprite.texture.width + "x" + image.sprite.texture.height + " picture"));

@@ -78,18 +78,20 @@ public class ServiceTests
         {
             w.Do("click Play", "click Play", "click Episode1", "click Level1", "wait 1");
             var coin = Find("CoinPopup");
-            w.Do("wait 0.5");
+            string screen = w.Do("wait 0.5");
             Assert.InRange(coin.GetComponent<SpriteRenderer>().color.a, 0.5f, 0.95f);
+            Assert.Contains("CoinPopup at (0.00, 2.80, 0.00) scale (0.40, 0.40, 0.40) alpha " + coin.GetComponent<SpriteRenderer>().color.a.ToString("0.00"), screen);
             Assert.Equal(0.4f, coin.transform.localScale.x, 3);
             Assert.Equal(2.8f, coin.transform.position.y, 3);
-            w.Do("wait 3");
+            Assert.DoesNotContain("CoinPopup at", w.Do("wait 3"));
             Assert.Null(Find("CoinPopup"));
             var parking = Find("Parking").GetComponent<Renderer>().material;
             var alphas = new List<float>();
             for (int i = 0; i < 20; i++)
             {
-                w.Do("wait 0.5");
+                screen = w.Do("wait 0.5");
                 alphas.Add(parking.color.a);
+                Assert.Contains("Parking at (0.00, 0.00, 40.00) alpha " + parking.color.a.ToString("0.00"), screen);
             }
             int lowest = alphas.IndexOf(alphas.Min());
             Assert.True(alphas[lowest] < 0.1f);
