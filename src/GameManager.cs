@@ -40,6 +40,7 @@ public class GameManager : SingeltonBase<GameManager> {
     }
 
     public void LevelComplete(float t) {
+        if(!isGamePlay) return;
         SingeltonBase<SoundManager>.Instance.PlayLevelCompleteSound();
         isGamePlay = false;
         Invoke("levelCompleted", t);

@@ -69,7 +69,9 @@ public class GameplayData : MonoBehaviour {
     }
 
     public void Hit() {
+        if(!GameManager.Instance.isGamePlay) return;
         hits--;
+        hitLbl.text = hits.ToString();
         if(hits == 0) {
             GameManager.Instance.LevelComplete(2.0f);
         }

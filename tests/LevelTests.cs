@@ -22,6 +22,12 @@ public class LevelTests
             Assert.Equal(GameConstants.LevelfailBonus, level);
             Assert.Equal(level + time, int.Parse(Text("LevelFail", "totalLbl")));
             Assert.Equal(1000 + level + time, UserData.totalCoins);
+            w.Do("contact Player Hydrint");
+            Assert.Equal("1", Text("GameplayUI", "hitLbl"));
+            w.Do("wait 2", "contact Player Pedestrian", "wait 2.5");
+            Assert.True(Shown("LevelFail"));
+            Assert.False(Shown("LevelComplete"));
+            Assert.Equal(0, UserData.unlockedLevel[0]);
             w.Do("click Restart", "wait 3");
             Assert.InRange(int.Parse(Text("GameplayUI", "timeLbl")), 395, 400);
             Assert.False(Shown("LevelFail"));
