@@ -309,6 +309,7 @@ public static class Scenes
             prey.AddComponent<BoxCollider>();
             prey.AddComponent<Rigidbody>();
             Obj("Cone", level, x: 0, z: 25).AddComponent<BoxCollider>();
+            Obj("Building", level, x: 10, z: 15).AddComponent<BoxCollider>();
         }
         container.levels = container.GetComponentsInChildren();
         return container;

@@ -111,10 +111,11 @@ public class RuningManController : MonoBehaviour {
 				kill();
 
 		}
-		else if(collision.gameObject.name == "Building")
+		else if(collision.gameObject.name == "Building" && !chkAttack)
 		{
 			
 			// Only an object named exactly "Building" removes a pedestrian this way.
+			// A hit one stays for its pending ResetTime and its timed Destroy.
 			Destroy(this.gameObject);
 
 		}

@@ -84,7 +84,7 @@ public class LevelTests
             Assert.True(Bool(pedestrian, "IsDeath"));
             Assert.Equal("0", Text("GameplayUI", "hitLbl"));
             Assert.Equal(0.5f, Time.timeScale);
-            w.Do("contact Player Pedestrian");
+            w.Do("contact Pedestrian Building", "contact Player Pedestrian");
             Assert.Equal(0, GameConstants.hitsForLevels[0, 0]);
             w.Do("wait 3.5");
             Assert.Equal(1f, Time.timeScale);
