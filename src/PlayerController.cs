@@ -1291,7 +1291,7 @@ public class PlayerController : MonoBehaviour
 
         yield return new WaitForSeconds(seconds);
         Vector3 hitPostion = collisionInfo.transform.position;
-        Vector3 rotateVector = LookAwayFrom(hitPostion).normalized;
+        Vector3 rotateVector = LookAwayFrom(hitPostion);
         collisionInfo.transform.LookAt(rotateVector);
         Vector3 force = new Vector3(0, calculatedForce, calculatedForce);
         collisionInfo.rigidbody.AddForce(force);

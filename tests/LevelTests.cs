@@ -274,6 +274,8 @@ public class LevelTests
             Assert.False(prey.GetComponent<Animator>().enabled);
             Assert.False(prey.GetComponent<Collider>().enabled);
             Assert.NotEqual(0f, prey.GetComponent<Rigidbody>().addedForce.magnitude);
+            Vector3 away = (prey.transform.position - Player.transform.position).normalized, facing = prey.transform.rotation * Vector3.forward;
+            Assert.True(Vector3.Distance(away, facing) < 0.001f, facing + " faces away along " + away);
             w.Do("wait 2", "contact Player Cone", "wait 1");
             Assert.True(SingeltonBase<GameManager>.Instance.isGameOver);
             Assert.True(Bool(Player, "IsGameOver"));
