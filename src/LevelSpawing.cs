@@ -16,7 +16,7 @@ public class LevelSpawing : MonoBehaviour {
 	}
 
 	void LoadCurrentLevel(){
-		Instantiate (levelsArray [UserData.currentLevel-1], new Vector3 (0, 0, 0), Quaternion.identity);
+		Instantiate (levelsArray [UserData.currentLevel], new Vector3 (0, 0, 0), Quaternion.identity);
 
 	}
 }

@@ -904,6 +904,11 @@ public class PlayerController : MonoBehaviour
                 }
             }
         }
+        else
+        {
+            Vector3 movement = new Vector3(0.0f, 0.0f, Input.GetAxis("Vertical") * Constants.walkSpeed * Time.deltaTime);
+            transform.Translate(movement);
+        }
     }
 
     /// <summary>
