@@ -87,6 +87,9 @@ public class DrivingInput : MonoBehaviour {
     }
 
     public void OnAttackPress() {
+        if(player == null) {
+            player = GameObject.FindGameObjectWithTag("Player");
+        }
         player.GetComponent<PlayerController>().Attack();
     }
 

@@ -18,7 +18,7 @@ public class LevelFailData : MonoBehaviour
 		
 		levelBonusLbl.text = GameConstants.LevelfailBonus.ToString();
 		
-		timeBonusLbl.text = Mathf.CeilToInt(UserData.remainingTimeForLevel).ToString();
+		timeBonusLbl.text = Mathf.CeilToInt(UserData.remainingTimeForLevel / 2f).ToString();
 		
 		totalLbl.text = bonus.ToString();
 		

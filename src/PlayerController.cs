@@ -839,11 +839,11 @@ public class PlayerController : MonoBehaviour
                 {
                     this.gameObject.GetComponent<Animator>().SetBool("IsLeftTurn", true);
                     Invoke("resetTurn", 0.5f);
-                    this.gameObject.transform.Rotate(this.gameObject.transform.rotation.x, this.gameObject.transform.rotation.y - 20f, this.gameObject.transform.rotation.z);
+                    this.gameObject.transform.Rotate(0, -20f, 0);
                 }
                 else if (Input.GetAxis("Horizontal") > 0.1 && !this.gameObject.GetComponent<Animator>().GetBool("IsRightTurn"))
                 {
-                    this.gameObject.transform.Rotate(this.gameObject.transform.rotation.x, this.gameObject.transform.rotation.y + 20f, this.gameObject.transform.rotation.z);
+                    this.gameObject.transform.Rotate(0, 20f, 0);
                     this.gameObject.GetComponent<Animator>().SetBool("IsRightTurn", true);
                     Invoke("resetTurn", 0.5f);
                 }
