@@ -25,7 +25,7 @@ public class ConfirmMessage : MonoBehaviour
 	
 	public void Yes()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		caller.SendMessage("confirmed");
 		
 		gameObject.SetActive(false);
@@ -33,7 +33,7 @@ public class ConfirmMessage : MonoBehaviour
 	
 	public void No()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		gameObject.SetActive(false);
 	}

@@ -24,7 +24,7 @@ public class EpisodeMenuListener : MonoBehaviour
 	
 	public void Play()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		GoogleAnalytics.Client.SendEventHit ("Menu", "EpisodeMenu", "Play", -1);
 	}
@@ -35,19 +35,19 @@ public class EpisodeMenuListener : MonoBehaviour
 		
 		if(GameConstants.LevelMenuAdded)
 		{
-			SingeltonBase<AllMenus>.Instance.levelmenu.SetActive(true);
+			AllMenus.Instance.levelmenu.SetActive(true);
 		}
 		else
 		{	
 			UserData.currentLevel = UserData.unlockedLevel[UserData.currentEpisode];
 			
-			SingeltonBase<AllMenus>.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
-			SingeltonBase<AllMenus>.Instance.loading.SetActive(true);
+			AllMenus.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
+			AllMenus.Instance.loading.SetActive(true);
 		}
 		
 		gameObject.SetActive(false);
 		
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		GoogleAnalytics.Client.SendEventHit ("Menu", "EpisodeMenu", "Episode1", -1);
 	}
@@ -57,18 +57,18 @@ public class EpisodeMenuListener : MonoBehaviour
 		if(UserData.unlockedEpisodes[1])
 		{
 			UserData.currentEpisode = 1;
-			SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+			SoundManager.Instance.PlayButtonPressSound();
 			
 			if(GameConstants.LevelMenuAdded)
 			{
-				SingeltonBase<AllMenus>.Instance.levelmenu.SetActive(true);
+				AllMenus.Instance.levelmenu.SetActive(true);
 			}
 			else
 			{	
 				UserData.currentLevel = UserData.unlockedLevel[UserData.currentEpisode];
 				
-				SingeltonBase<AllMenus>.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
-				SingeltonBase<AllMenus>.Instance.loading.SetActive(true);
+				AllMenus.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
+				AllMenus.Instance.loading.SetActive(true);
 			}
 			
 
@@ -85,7 +85,7 @@ public class EpisodeMenuListener : MonoBehaviour
 	
 	public void Back()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		GoogleAnalytics.Client.SendEventHit ("Menu", "EpisodeMenu", "Back", -1);
 	}
@@ -94,15 +94,15 @@ public class EpisodeMenuListener : MonoBehaviour
 	{
 		if(UserData.totalCoins >= GameConstants.episodesPrices[episodeToBuy])
 		{
-			SingeltonBase<AllMenus>.Instance.ConfirmationMessage.GetComponent<ConfirmMessage>().caller = gameObject;
-			SingeltonBase<AllMenus>.Instance.ConfirmationMessage.GetComponent<ConfirmMessage>().message = GameConstants.EpisodeUnlockMessage;
+			AllMenus.Instance.ConfirmationMessage.GetComponent<ConfirmMessage>().caller = gameObject;
+			AllMenus.Instance.ConfirmationMessage.GetComponent<ConfirmMessage>().message = GameConstants.EpisodeUnlockMessage;
 			
-			SingeltonBase<AllMenus>.Instance.ConfirmationMessage.SetActive(true);
+			AllMenus.Instance.ConfirmationMessage.SetActive(true);
 		}
 		else
 		{
-			SingeltonBase<AllMenus>.Instance.PopupMsg.GetComponent<PopupMessage>().message = GameConstants.OutOfCoinMessage;
-			SingeltonBase<AllMenus>.Instance.PopupMsg.SetActive(true);
+			AllMenus.Instance.PopupMsg.GetComponent<PopupMessage>().message = GameConstants.OutOfCoinMessage;
+			AllMenus.Instance.PopupMsg.SetActive(true);
 		}
 		
 		GoogleAnalytics.Client.SendEventHit ("Menu", "EpisodeMenu", "BuyEpisode" + episodeToBuy, -1);
@@ -115,7 +115,7 @@ public class EpisodeMenuListener : MonoBehaviour
 		UserData.unlockedEpisodes[episodeToBuy] = true;
 		
 		episodeData.SetData();
-		SingeltonBase<UserData>.Instance.SaveData();
+		UserData.Instance.SaveData();
 		
 		GoogleAnalytics.Client.SendEventHit ("Menu", "EpisodeMenu", "UnlockEpisode" + episodeToBuy, -1);
 	}

@@ -15,33 +15,33 @@ public class GameManager : SingeltonBase<GameManager> {
     }
 
     public void ReturnFromGame() {
-        SingeltonBase<AllMenus>.Instance.isReturnFromGamePlay = true;
-        SingeltonBase<AllMenus>.Instance.loading.SetActive(true);
-        SingeltonBase<AllMenus>.Instance.loading.GetComponent<LoadingScene>().LoadMenuScene();
+        AllMenus.Instance.isReturnFromGamePlay = true;
+        AllMenus.Instance.loading.SetActive(true);
+        AllMenus.Instance.loading.GetComponent<LoadingScene>().LoadMenuScene();
     }
 
     public void TimeUp(float t) {
-        SingeltonBase<SoundManager>.Instance.PlayLevelFailSound();
+        SoundManager.Instance.PlayLevelFailSound();
         isGamePlay = false;
         Invoke("LevelFail", t);
     }
 
     public void LevelFail(float t) {
-        SingeltonBase<SoundManager>.Instance.PlayLevelFailSound();
+        SoundManager.Instance.PlayLevelFailSound();
         isGamePlay = false;
         Invoke("LevelFail", t);
     }
 
     public void LevelFail() {
         isGamePlay = false;
-        SingeltonBase<AllMenus>.Instance.HideMenus();
-        SingeltonBase<AllMenus>.Instance.levelfail.SetActive(true);
-        SingeltonBase<AdsManager>.Instance.ShowFullScreenAd();
+        AllMenus.Instance.HideMenus();
+        AllMenus.Instance.levelfail.SetActive(true);
+        AdsManager.Instance.ShowFullScreenAd();
     }
 
     public void LevelComplete(float t) {
         if(!isGamePlay) return;
-        SingeltonBase<SoundManager>.Instance.PlayLevelCompleteSound();
+        SoundManager.Instance.PlayLevelCompleteSound();
         isGamePlay = false;
         Invoke("levelCompleted", t);
     }
@@ -51,8 +51,8 @@ public class GameManager : SingeltonBase<GameManager> {
     }
 
     void levelCompleted() {
-        SingeltonBase<AllMenus>.Instance.HideMenus();
-        SingeltonBase<AllMenus>.Instance.levelcomplete.SetActive(true);
+        AllMenus.Instance.HideMenus();
+        AllMenus.Instance.levelcomplete.SetActive(true);
         if(UserData.currentLevel == UserData.unlockedLevel[UserData.currentEpisode]) {
             UserData.unlockedLevel[UserData.currentEpisode]++;
         }
@@ -61,23 +61,23 @@ public class GameManager : SingeltonBase<GameManager> {
             UserData.unlockedEpisodes[UserData.currentEpisode + 1] = true;
         }
 
-        SingeltonBase<UserData>.Instance.SaveData();
-        SingeltonBase<AdsManager>.Instance.ShowFullScreenAd();
+        UserData.Instance.SaveData();
+        AdsManager.Instance.ShowFullScreenAd();
     }
 
     public void RateUs() {
         if(!UserData.isRated && (UserData.countForRate % GameConstants.showRateAfter == 0)) {
-            SingeltonBase<AllMenus>.Instance.RatePopup.SetActive(true);
+            AllMenus.Instance.RatePopup.SetActive(true);
         }
     }
 
     public void AddPurchasedCoins(int coins) {
         UserData.totalCoins += coins;
-        SingeltonBase<UserData>.Instance.SaveData();
+        UserData.Instance.SaveData();
     }
 
     private void CalculateTime() {
-        if(SingeltonBase<AdsManager>.Instance.isAdsAvailable  || UserData.isAdsRemoved) {
+        if(AdsManager.Instance.isAdsAvailable  || UserData.isAdsRemoved) {
             UserData.TotalPlayTime += Time.deltaTime;
             var hours = Mathf.FloorToInt(UserData.TotalPlayTime / 3600);
             var timeLeft = UserData.TotalPlayTime % 3600;

@@ -21,12 +21,12 @@ public class GameStartManager : MonoBehaviour {
         playerCamera.target = PlayerVehicle.transform;
         UserData.remainingTimeForLevel = GameConstants.timeForLevels[UserData.currentEpisode, UserData.currentLevel];
         levelsContainer.levels[UserData.currentLevel].gameObject.SetActive(true);
-        SingeltonBase<AllMenus>.Instance.gameplayui.SetActive(true);
-        SingeltonBase<AllMenus>.Instance.gameplayui.GetComponent<GameplayData>().SetData();
-        SingeltonBase<GameManager>.Instance.isGamePlay = true;
+        AllMenus.Instance.gameplayui.SetActive(true);
+        AllMenus.Instance.gameplayui.GetComponent<GameplayData>().SetData();
+        GameManager.Instance.isGamePlay = true;
         UserData.countForRate++;
-        SingeltonBase<SoundManager>.Instance.PlayGameBackgroundSound();
-        SingeltonBase<AdsManager>.Instance.LoadFullScreenAd();
+        SoundManager.Instance.PlayGameBackgroundSound();
+        AdsManager.Instance.LoadFullScreenAd();
         GoogleAnalytics.Client.SendEventHit("LevelStart",
                                                         "Episode" + UserData.currentEpisode,
                                                         "Level" + UserData.currentLevel,

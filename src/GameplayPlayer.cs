@@ -27,7 +27,7 @@ public class GameplayPlayer : MonoBehaviour {
 		if (col.gameObject.tag == "parking" && !isLevelFinish) {
             isLevelFinish = true;
 			RemovePhysics();
-			SingeltonBase<GameManager>.Instance.LevelComplete(1.5F);
+			GameManager.Instance.LevelComplete(1.5F);
 		}
 
 	}
@@ -38,7 +38,7 @@ public class GameplayPlayer : MonoBehaviour {
 			{
 				canHit=false;
 				  Invoke("EnableHit",2);
-				   SingeltonBase<AllMenus>.Instance.gameplayui.GetComponent<GameplayData>().Hit();
+				   AllMenus.Instance.gameplayui.GetComponent<GameplayData>().Hit();
 			}
    }
 

@@ -17,7 +17,7 @@ public class GameplayUIListener : MonoBehaviour
 	
 	public void pause()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 	}
 	
 	public void changeCamera()

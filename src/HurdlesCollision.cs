@@ -17,7 +17,7 @@ public class HurdlesCollision : MonoBehaviour {
 		if (collision.gameObject.tag == "Player") {
 			GameConstants.hitsForLevels [UserData.currentEpisode,UserData.currentLevel]--;
 			if(GameConstants.hitsForLevels [UserData.currentEpisode,UserData.currentLevel]<=0)
-				SingeltonBase<GameManager>.Instance.LevelComplete (2);
+				GameManager.Instance.LevelComplete (2);
 			
 			Destroy (this.gameObject);
 		} 

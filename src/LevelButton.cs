@@ -32,15 +32,15 @@ public class LevelButton : MonoBehaviour
 	
 	public void PlayLevel()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		if(isUnlocked)
 		{
 			UserData.currentLevel = LevelNo;
 			
-			SingeltonBase<AllMenus>.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
-			SingeltonBase<AllMenus>.Instance.loading.SetActive(true);
-			SingeltonBase<AllMenus>.Instance.levelmenu.SetActive(false);
+			AllMenus.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
+			AllMenus.Instance.loading.SetActive(true);
+			AllMenus.Instance.levelmenu.SetActive(false);
 			
 			GoogleAnalytics.Client.SendEventHit ("Menu", "LevelMenu", "Episode" + UserData.currentEpisode + "Level" + LevelNo, -1);
 		}

@@ -14,7 +14,7 @@ public class LevelCompleteData : MonoBehaviour
 	
 	void OnEnable()
 	{
-		SingeltonBase<GameManager>.Instance.RateUs();
+		GameManager.Instance.RateUs();
 		
 		int bonus = GameConstants.LevelBonus + Mathf.CeilToInt(UserData.remainingTimeForLevel);
 		
@@ -26,7 +26,7 @@ public class LevelCompleteData : MonoBehaviour
 		
 		UserData.totalCoins += bonus;
 		
-		SingeltonBase<UserData>.Instance.SaveData();
+		UserData.Instance.SaveData();
 	}
 	
 	// Update is called once per frame

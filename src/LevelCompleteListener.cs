@@ -35,12 +35,12 @@ public class LevelCompleteListener : MonoBehaviour
 			}
 		}
 		
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
-		SingeltonBase<AllMenus>.Instance.loading.SetActive(true);
-		SingeltonBase<AllMenus>.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
+		AllMenus.Instance.loading.SetActive(true);
+		AllMenus.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
 		
-		SingeltonBase<AdsManager>.Instance.ShowFullScreenAd();
+		AdsManager.Instance.ShowFullScreenAd();
 		
 		gameObject.SetActive(false);
 	}

@@ -24,7 +24,7 @@ public class LevelFailData : MonoBehaviour
 		
 		UserData.totalCoins += bonus;
 		
-		SingeltonBase<UserData>.Instance.SaveData();
+		UserData.Instance.SaveData();
 	}
 	
 	// Update is called once per frame

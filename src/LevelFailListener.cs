@@ -22,9 +22,9 @@ public class LevelFailListener : MonoBehaviour
 		
 		GoogleAnalytics.Client.SendEventHit ("LevelFail", "Continue", "Episode" + UserData.currentEpisode + "Level" + UserData.currentLevel, -1);
 		
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
-		SingeltonBase<GameManager>.Instance.ReturnFromGame();
+		GameManager.Instance.ReturnFromGame();
 		
 		gameObject.SetActive(false);
 	}
@@ -33,10 +33,10 @@ public class LevelFailListener : MonoBehaviour
 	{
 		GoogleAnalytics.Client.SendEventHit ("LevelFail", "Restart", "Episode" + UserData.currentEpisode + "Level" + UserData.currentLevel, -1);
 		
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
-		SingeltonBase<AllMenus>.Instance.loading.SetActive(true);
-		SingeltonBase<AllMenus>.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
+		AllMenus.Instance.loading.SetActive(true);
+		AllMenus.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
 
 		gameObject.SetActive(false);
 	}

@@ -19,6 +19,6 @@ public class LevelMenuListener : MonoBehaviour
 	
 	public void Back()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 	}
 }

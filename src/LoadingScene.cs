@@ -11,12 +11,12 @@ public class LoadingScene : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		SingeltonBase<SoundManager>.Instance.PauseSound();		
+		SoundManager.Instance.PauseSound();		
 	}
 	
 	void OnDisable()
 	{
-		SingeltonBase<SoundManager>.Instance.ResumeSound();
+		SoundManager.Instance.ResumeSound();
 	}
 	
 	public void LoadMenuScene()
@@ -24,7 +24,7 @@ public class LoadingScene : MonoBehaviour {
 		gameObject.SetActive(true) ;
 		progressBar.value = 0;
 		
-		SingeltonBase<AllMenus>.Instance.HideMenus();
+		AllMenus.Instance.HideMenus();
 		
 		levelName = GameConstants.menusScene;
 		

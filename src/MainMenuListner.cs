@@ -17,39 +17,39 @@ public class MainMenuListner : MonoBehaviour
 	
 	void OnEnable()
 	{
-		SingeltonBase<AdsManager>.Instance.HideBanner();
+		AdsManager.Instance.HideBanner();
 		
 		GoogleAnalytics.Client.SendScreenHit ("MENU");
 	}
 	
 	public void Play()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		GoogleAnalytics.Client.SendEventHit ("Menu", "MainMenu", "Play", -1);
 	}
 	
 	public void Sound()
 	{
-		SingeltonBase<SoundManager>.Instance.SetSound();
-		SingeltonBase<SoundManager>.Instance.PlayMenuBackgroundSound();
+		SoundManager.Instance.SetSound();
+		SoundManager.Instance.PlayMenuBackgroundSound();
 		
 		mainMenuData.SetData();
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		GoogleAnalytics.Client.SendEventHit ("MainMenu", "Sound", "Selected", -1);
 	}
 	
 	public void ShowLeaderBoard()
 	{
-		SingeltonBase<GooglePlayServicesManager>.Instance.CallForShowLeaderBoard();
+		GooglePlayServicesManager.Instance.CallForShowLeaderBoard();
 		
 		GoogleAnalytics.Client.SendEventHit ("MainMenu", "LeaderBoard", "Selected", -1);
 	}
 	
 	public void RemoveAd()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		InappManager.purchase("com.jallefen.climbup.pkg0");
 		
@@ -58,7 +58,7 @@ public class MainMenuListner : MonoBehaviour
 	
 	public void MoreGames()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		GoogleAnalytics.Client.SendEventHit ("MainMenu", "MoreGame", "Selected", -1);
 		

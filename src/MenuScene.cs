@@ -4,8 +4,8 @@ public class MenuScene : MonoBehaviour {
 	
 
 	void Start () {
-		SingeltonBase<AllMenus>.Instance.showMenu();
-		SingeltonBase<SoundManager>.Instance.PlayMenuBackgroundSound();
+		AllMenus.Instance.showMenu();
+		SoundManager.Instance.PlayMenuBackgroundSound();
 	}
 	
 	// Update is called once per frame

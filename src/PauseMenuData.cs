@@ -21,7 +21,7 @@ public class PauseMenuData : MonoBehaviour
 	
 	void OnDisable()
 	{
-		SingeltonBase<SoundManager>.Instance.ResumeGameSounds();
+		SoundManager.Instance.ResumeGameSounds();
 	}
 	
 	// Update is called once per frame
@@ -32,7 +32,7 @@ public class PauseMenuData : MonoBehaviour
 
 	public void SetData()
 	{
-		SingeltonBase<SoundManager>.Instance.PauseGameSounds();
+		SoundManager.Instance.PauseGameSounds();
 		
 		SoundON.SetActive(UserData.isSound);
 		SoundOFF.SetActive(!UserData.isSound);
@@ -56,6 +56,6 @@ public class PauseMenuData : MonoBehaviour
 			Tilt_Control.color = Color.green;
 		}
 		
-		SingeltonBase<UserData>.Instance.SaveData();
+		UserData.Instance.SaveData();
 	}
 }

@@ -28,28 +28,28 @@ public class PauseMenuListener : MonoBehaviour
 	
 	public void Resume()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 	}
 	
 	public void Restart()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
-		SingeltonBase<AllMenus>.Instance.loading.SetActive(true);
-		SingeltonBase<AllMenus>.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
+		AllMenus.Instance.loading.SetActive(true);
+		AllMenus.Instance.loading.GetComponent<LoadingScene>().LoadGamePlayScene();
 		
-		SingeltonBase<AdsManager>.Instance.ShowFullScreenAd();
+		AdsManager.Instance.ShowFullScreenAd();
 		
 		gameObject.SetActive(false);
 	}
 	
 	public void Home()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
-		SingeltonBase<GameManager>.Instance.ReturnFromGame();
+		GameManager.Instance.ReturnFromGame();
 		
-		SingeltonBase<AdsManager>.Instance.ShowFullScreenAd();
+		AdsManager.Instance.ShowFullScreenAd();
 		
 		gameObject.SetActive(false);
 	}
@@ -60,7 +60,7 @@ public class PauseMenuListener : MonoBehaviour
 		
 		pauseMenuData.SetData();
 		
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 	}
 	
 	public void SteeringSelected()
@@ -69,7 +69,7 @@ public class PauseMenuListener : MonoBehaviour
 		
 		pauseMenuData.SetData();
 		
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 	}
 	
 	public void TiltSelected()
@@ -78,17 +78,17 @@ public class PauseMenuListener : MonoBehaviour
 		
 		pauseMenuData.SetData();
 		
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 	}
 	
 	public void Sound()
 	{
-		SingeltonBase<SoundManager>.Instance.SetSound();
-		SingeltonBase<SoundManager>.Instance.PlayGameBackgroundSound();
+		SoundManager.Instance.SetSound();
+		SoundManager.Instance.PlayGameBackgroundSound();
 		
 		pauseMenuData.SetData();
 		
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		GoogleAnalytics.Client.SendEventHit ("PauseMenu", "Sound", "Selected", -1);
 	}

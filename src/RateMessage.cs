@@ -42,7 +42,7 @@ public class RateMessage : MonoBehaviour
 		step2.SetActive(false);
 		gameObject.SetActive(false);
 		
-		SingeltonBase<UserData>.Instance.SaveData();
+		UserData.Instance.SaveData();
 	}
 	
 	public void RateUs()
@@ -55,7 +55,7 @@ public class RateMessage : MonoBehaviour
 		
 		gameObject.SetActive(false);
 		
-		SingeltonBase<UserData>.Instance.SaveData();
+		UserData.Instance.SaveData();
 	}
 	
 	public void Later()

@@ -131,7 +131,7 @@ public class RuningManController : MonoBehaviour {
 		// The level completes once the remaining hits reach zero or below.
 		if(GameConstants.hitsForLevels[UserData.currentEpisode,UserData.currentLevel]<=0)
 		{
-			SingeltonBase<GameManager>.Instance.LevelComplete(2f);
+			GameManager.Instance.LevelComplete(2f);
 				
 		}
 

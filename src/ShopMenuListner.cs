@@ -27,20 +27,20 @@ public class ShopMenuListner : MonoBehaviour
 		for(int i = 0 ; i < 5 ; i++)
 		{
 			packagePrices[i].text = MetaData.inappPackagesPrices[i].ToString();
-			packageAmount[i].text = "+" + SingeltonBase<MetaData>.Instance.inappPackegesAmount[i].ToString();
+			packageAmount[i].text = "+" + MetaData.Instance.inappPackegesAmount[i].ToString();
 		}
 	}
 	
 	public void HideShop()
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		GoogleAnalytics.Client.SendEventHit ("Shop", "Hide", "Selected", -1);
 	}
 	
 	public void PurchaseCoins(string packageNo)
 	{
-		SingeltonBase<SoundManager>.Instance.PlayButtonPressSound();
+		SoundManager.Instance.PlayButtonPressSound();
 		
 		InappManager.purchase(MetaData.PACKAGE_KEYS[int.Parse(packageNo)]);
 		

@@ -24,7 +24,7 @@ public class SoundManager : SingeltonBase<SoundManager>
 	public void SetSound()
 	{
 		UserData.isSound = !UserData.isSound;
-		SingeltonBase<UserData>.Instance.SaveData();
+		UserData.Instance.SaveData();
 		
 		if(!UserData.isSound)
 		{

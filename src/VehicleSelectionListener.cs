@@ -30,8 +30,8 @@ public class VehicleSelectionListener : MonoBehaviour
 				// A locked vehicle sends Play into the buy flow instead of the episode menu.
 				if (UserData.unlockedVehicles [UserData.currentVehicle]) {
 						UserData.currentVehicle = UserData.currentVehicle;
-						SingeltonBase<SoundManager>.Instance.PlayButtonPressSound ();
-						SingeltonBase<AllMenus>.Instance.episodemenu.SetActive (true);
+						SoundManager.Instance.PlayButtonPressSound ();
+						AllMenus.Instance.episodemenu.SetActive (true);
 						this.gameObject.SetActive (false);
 						GoogleAnalytics.Client.SendEventHit ("Menu", "VehicleMenu", "Selected" + UserData.currentVehicle);
 				} else {
@@ -41,13 +41,13 @@ public class VehicleSelectionListener : MonoBehaviour
 
 		public void Back ()
 		{
-				SingeltonBase<SoundManager>.Instance.PlayButtonPressSound ();
+				SoundManager.Instance.PlayButtonPressSound ();
 				GoogleAnalytics.Client.SendEventHit ("Menu", "VehicleMenu", "Back");
 		}
 		// Arrow Left CLicked
 		public void Left ()
 		{
-				SingeltonBase<SoundManager>.Instance.PlayButtonPressSound ();
+				SoundManager.Instance.PlayButtonPressSound ();
 				// Wraps around: stepping left from 0 lands on 4.
 				UserData.currentVehicle--;
 				if (UserData.currentVehicle < 0) {
@@ -58,7 +58,7 @@ public class VehicleSelectionListener : MonoBehaviour
 		//Arrow Right Clicked
 		public void Right ()
 		{
-				SingeltonBase<SoundManager>.Instance.PlayButtonPressSound ();
+				SoundManager.Instance.PlayButtonPressSound ();
 				// Wraps around: stepping right from 4 lands on 0.
 				UserData.currentVehicle++;
 				if (UserData.currentVehicle == 5) {
@@ -69,17 +69,17 @@ public class VehicleSelectionListener : MonoBehaviour
 
 		public void BuyVehicle ()
 		{
-				SingeltonBase<SoundManager>.Instance.PlayButtonPressSound ();
+				SoundManager.Instance.PlayButtonPressSound ();
 				// Only a player with enough coins gets the confirmation; the price is charged in
 				// confirmed(), not here.
 				if (UserData.totalCoins >= GameConstants.vehiclesPrices [UserData.currentVehicle]) {
-						SingeltonBase<AllMenus>.Instance.ConfirmationMessage.GetComponent<ConfirmMessage> ().caller = gameObject;
-						SingeltonBase<AllMenus>.Instance.ConfirmationMessage.GetComponent<ConfirmMessage> ().message = GameConstants.VehicleUnlockMessage;
-						SingeltonBase<AllMenus>.Instance.ConfirmationMessage.SetActive (true);
+						AllMenus.Instance.ConfirmationMessage.GetComponent<ConfirmMessage> ().caller = gameObject;
+						AllMenus.Instance.ConfirmationMessage.GetComponent<ConfirmMessage> ().message = GameConstants.VehicleUnlockMessage;
+						AllMenus.Instance.ConfirmationMessage.SetActive (true);
 
 				} else {
-						SingeltonBase<AllMenus>.Instance.PopupMsg.GetComponent<PopupMessage> ().message = GameConstants.OutOfCoinMessage;
-						SingeltonBase<AllMenus>.Instance.PopupMsg.SetActive (true);
+						AllMenus.Instance.PopupMsg.GetComponent<PopupMessage> ().message = GameConstants.OutOfCoinMessage;
+						AllMenus.Instance.PopupMsg.SetActive (true);
 
 				}
 				GoogleAnalytics.Client.SendEventHit ("Menu", "VehicleMenu", "BuyVechicle" + UserData.currentVehicle);
@@ -92,7 +92,7 @@ public class VehicleSelectionListener : MonoBehaviour
 				UserData.totalCoins -= GameConstants.vehiclesPrices [UserData.currentVehicle];
 				UserData.unlockedVehicles [UserData.currentVehicle] = true;
 				vehicleData.SetData ();
-				SingeltonBase<UserData>.Instance.SaveData ();
+				UserData.Instance.SaveData ();
 				GoogleAnalytics.Client.SendEventHit ("Menu", "VehicleMenu", "UnlockVechicle" + UserData.currentVehicle);
 		}
 }

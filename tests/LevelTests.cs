@@ -188,7 +188,7 @@ public class LevelTests
             w.PlayLevel();
             w.Do("click Pause");
             Assert.Equal(0f, Time.timeScale);
-            Assert.False(SingeltonBase<SoundManager>.Instance.BackgroundSource.isPlaying);
+            Assert.False(SoundManager.Instance.BackgroundSource.isPlaying);
             string timeLeft = Text("GameplayUI", "timeLbl");
             w.Do("click Tilt");
             Assert.Equal(Color.green.ToString(), Find("Tilt").GetComponent<UISprite>().color.ToString());
@@ -198,7 +198,7 @@ public class LevelTests
             Assert.Equal(timeLeft, Text("GameplayUI", "timeLbl"));
             Assert.True(Shown("TiltControl"));
             Assert.False(Shown("ButtonsControl"));
-            Assert.True(SingeltonBase<SoundManager>.Instance.BackgroundSource.isPlaying);
+            Assert.True(SoundManager.Instance.BackgroundSource.isPlaying);
             w.Do("click Pause", "click Home", "wait 3");
             Assert.Equal("Menus", Application.loadedLevelName);
             Assert.True(Shown("EpisodeMenu"));
@@ -277,7 +277,7 @@ public class LevelTests
             Vector3 away = (prey.transform.position - Player.transform.position).normalized, facing = prey.transform.rotation * Vector3.forward;
             Assert.True(Vector3.Distance(away, facing) < 0.001f, facing + " faces away along " + away);
             w.Do("wait 2", "contact Player Cone", "wait 1");
-            Assert.True(SingeltonBase<GameManager>.Instance.isGameOver);
+            Assert.True(GameManager.Instance.isGameOver);
             Assert.True(Bool(Player, "IsGameOver"));
             Assert.NotEqual(0f, Player.transform.FindChild("EmptyBody").localEulerAngles.y);
             w.Do("click Pause", "click PauseMenu/Restart", "wait 3", "joystick 0 0.5", "wait 1");

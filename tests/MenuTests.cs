@@ -4,7 +4,7 @@ using static World;
 
 public class MenuTests
 {
-    static AudioSource Music => SingeltonBase<SoundManager>.Instance.BackgroundSource;
+    static AudioSource Music => SoundManager.Instance.BackgroundSource;
 
     [Fact]
     public void Start_shows_the_saved_coins_and_sound_state_and_plays_the_menu_music()
@@ -19,7 +19,7 @@ public class MenuTests
             Assert.True(Music.isPlaying);
             Assert.Equal("MenuBackgroundSound", Music.clip.name);
             UserData.totalCoins = 640;
-            SingeltonBase<UserData>.Instance.SaveData();
+            UserData.Instance.SaveData();
         }, folder);
         Run(w =>
         {

@@ -18,7 +18,7 @@ public class ProgressTests
             UserData.unlockedVehicles[3] = true;
             UserData.userControl = 3;
             UserData.isRated = true;
-            SingeltonBase<UserData>.Instance.SaveData();
+            UserData.Instance.SaveData();
         }, folder);
         World.Run(w =>
         {
