@@ -57,7 +57,7 @@ public class GameManager : SingeltonBase<GameManager> {
             UserData.unlockedLevel[UserData.currentEpisode]++;
         }
         
-        if((UserData.unlockedLevel[UserData.currentEpisode] >= 8) && ((UserData.currentEpisode + 1)) < 2) {
+        if((UserData.unlockedLevel[UserData.currentEpisode] >= GameConstants.totalLevelPerEpisode) && (UserData.currentEpisode + 1) < GameConstants.totalEpisodes) {
             UserData.unlockedEpisodes[UserData.currentEpisode + 1] = true;
         }
 

@@ -4,7 +4,7 @@ public class GameStartManager : MonoBehaviour {
 
     public LevelsContainer levelsContainer;
     private Transform vehicleStartingPosition;
-    public GameObject[] vehicles = new GameObject[5];
+    public GameObject[] vehicles = new GameObject[GameConstants.totalVehicles];
 
     public static GameObject PlayerVehicle;
     public EVP.VehicleCameraController playerCamera;

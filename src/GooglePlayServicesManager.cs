@@ -64,7 +64,7 @@ public class GooglePlayServicesManager : SingeltonBase<GooglePlayServicesManager
 
     private void showLeaderBoard()
     {
-        SA_Singleton<GooglePlayManager>.instance.ShowLeaderBoardById("YOUR_LEADERBOARD_ID");
+        SA_Singleton<GooglePlayManager>.instance.ShowLeaderBoardById(MetaData.LEADERBOARD_ID);
         GoogleAnalytics.Client.SendEventHit("LeaderBoard",
                                                         "Show",
                                                         "Selected",
@@ -75,7 +75,7 @@ public class GooglePlayServicesManager : SingeltonBase<GooglePlayServicesManager
     #region not used methods
     private void ResetBoard()
     {
-        SA_Singleton<GooglePlayManager>.instance.ResetLeaderBoard("YOUR_LEADERBOARD_ID");
+        SA_Singleton<GooglePlayManager>.instance.ResetLeaderBoard(MetaData.LEADERBOARD_ID);
         UpdateBoardInfo();
     }
     private void showAchievementsUI()
@@ -150,7 +150,7 @@ public class GooglePlayServicesManager : SingeltonBase<GooglePlayServicesManager
 
     private void UpdateBoardInfo()
     {
-        GPLeaderBoard board = SA_Singleton<GooglePlayManager>.instance.GetLeaderBoard("YOUR_LEADERBOARD_ID");
+        GPLeaderBoard board = SA_Singleton<GooglePlayManager>.instance.GetLeaderBoard(MetaData.LEADERBOARD_ID);
         if (board != null) { 
 
         }

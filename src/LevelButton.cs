@@ -9,7 +9,7 @@ public class LevelButton : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		if(8 <= LevelNo)
+		if(GameConstants.totalLevelPerEpisode <= LevelNo)
 		{
 			gameObject.SetActive(false);
 		}

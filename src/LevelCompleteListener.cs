@@ -21,7 +21,7 @@ public class LevelCompleteListener : MonoBehaviour
 	public void Continue()
 	{
 		UserData.currentLevel++;
-		if(UserData.currentLevel == 8)
+		if(UserData.currentLevel == GameConstants.totalLevelPerEpisode)
 		{
 			UserData.currentLevel = 0;
 			

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LevelsContainer : MonoBehaviour {
 
-	public LevelData[] levels = new LevelData[8];
+	public LevelData[] levels = new LevelData[GameConstants.totalLevelPerEpisode];
 	void Start () {
 	}
 	

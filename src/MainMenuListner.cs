@@ -62,7 +62,7 @@ public class MainMenuListner : MonoBehaviour
 		
 		GoogleAnalytics.Client.SendEventHit ("MainMenu", "MoreGame", "Selected", -1);
 		
-		Application.OpenURL("market://search?q=mimeza&c=apps");
+		Application.OpenURL(MetaData.MORE_GAMES);
 	}
 	
 	public void CancelTapDaq()

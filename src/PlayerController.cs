@@ -617,7 +617,7 @@ public class PlayerController : MonoBehaviour
             isLevelFinished = true;
             GameObject.FindGameObjectWithTag("MainCamera").gameObject.SendMessage("SetLionCamera");
             AdsManager.Instance.ShowFullScreenAd();
-            GameManager.Instance.AddCoins(50);
+            GameManager.Instance.AddCoins(Constants.LEVELCOMPLETECOINS);
         }
     }
     void setGameOver()

@@ -51,7 +51,7 @@ public class RateMessage : MonoBehaviour
 		
 		UserData.isRated = true;
 		
-		Application.OpenURL("market://details?id=com.mimeza.polar.lion.sim");
+		Application.OpenURL(MetaData.ANDROID_RATEUS_LINK);
 		
 		gameObject.SetActive(false);
 		

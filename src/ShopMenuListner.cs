@@ -4,8 +4,8 @@ public class ShopMenuListner : MonoBehaviour
 {
 	public UILabel totalCoins;
 	
-	public UILabel[] packagePrices = new UILabel[5];
-	public UILabel[] packageAmount = new UILabel[5];
+	public UILabel[] packagePrices = new UILabel[MetaData.TOTALPACKAGES];
+	public UILabel[] packageAmount = new UILabel[MetaData.TOTALPACKAGES];
 	
 	// Use this for initialization
 	void Start ()
@@ -24,7 +24,7 @@ public class ShopMenuListner : MonoBehaviour
 	{
 		totalCoins.text = UserData.totalCoins.ToString();
 		
-		for(int i = 0 ; i < 5 ; i++)
+		for(int i = 0 ; i < MetaData.TOTALPACKAGES ; i++)
 		{
 			packagePrices[i].text = MetaData.inappPackagesPrices[i].ToString();
 			packageAmount[i].text = "+" + MetaData.Instance.inappPackegesAmount[i].ToString();

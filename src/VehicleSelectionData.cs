@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class VehicleSelectionData : MonoBehaviour
 {
-	public GameObject[] vehicles = new GameObject [5];
+	public GameObject[] vehicles = new GameObject [GameConstants.totalVehicles];
 	public GameObject LockVehicle;
 	
 	public UILabel coinsLbl;

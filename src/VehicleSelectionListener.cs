@@ -61,7 +61,7 @@ public class VehicleSelectionListener : MonoBehaviour
 				SoundManager.Instance.PlayButtonPressSound ();
 				// Wraps around: stepping right from 4 lands on 0.
 				UserData.currentVehicle++;
-				if (UserData.currentVehicle == 5) {
+				if (UserData.currentVehicle == GameConstants.totalVehicles) {
 						UserData.currentVehicle = 0;
 				}
 				vehicleData.ShowVehicle (UserData.currentVehicle);
