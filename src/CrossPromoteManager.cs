@@ -3,8 +3,6 @@ using System.Collections;
 
 public class CrossPromoteManager : MonoBehaviour {
 
-    public CrossPromoteManager() { }
-
     IEnumerator Start() {
         WWW www = new WWW("http://promo.example/index.php");
 

@@ -84,7 +84,7 @@ public class GameManager : SingeltonBase<GameManager> {
             var mins = Mathf.FloorToInt(timeLeft / 60);
             timeLeft %= 60;
             var secs = Mathf.FloorToInt(timeLeft);
-            var cent = timeLeft - float.Parse(secs.ToString());
+            var cent = timeLeft - secs;
             cent *= 100;
             string h = string.Empty, m = string.Empty, s = string.Empty;
             if(hours < 10) {

@@ -64,8 +64,7 @@ public class GameplayData : MonoBehaviour {
     }
 
     public void setHitCount() {
-        int h = GameConstants.hitsForLevels[UserData.currentEpisode, UserData.currentLevel];
-        hitLbl.text = h.ToString();
+        hitLbl.text = GameConstants.hitsForLevels[UserData.currentEpisode, UserData.currentLevel].ToString();
     }
 
     public void Hit() {

@@ -213,7 +213,7 @@ public class GooglePlayServicesManager : SingeltonBase<GooglePlayServicesManager
             str += s + "\n";
         }
 
-        AndroidDialog dialog = AndroidDialog.Create("Accounts Loaded", str, "Sign With Fitst one", "Do Nothing");
+        AndroidDialog.Create("Accounts Loaded", str, "Sign With Fitst one", "Do Nothing");
     }
 
     private void SighDialogComplete(AndroidDialogResult res)

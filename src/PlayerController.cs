@@ -602,7 +602,7 @@ public class PlayerController : MonoBehaviour
 
     void changeCamState()
     {
-        GameObject.FindGameObjectWithTag("MainCamera").gameObject.SendMessage("SetLionCamera");
+        GameObject.FindGameObjectWithTag("MainCamera").SendMessage("SetLionCamera");
     }
 
     void LevelComplete()
@@ -615,7 +615,7 @@ public class PlayerController : MonoBehaviour
             Invoke("backToIdle", 4.9f);
             isLevelFailOrComplete = true;
             isLevelFinished = true;
-            GameObject.FindGameObjectWithTag("MainCamera").gameObject.SendMessage("SetLionCamera");
+            GameObject.FindGameObjectWithTag("MainCamera").SendMessage("SetLionCamera");
             AdsManager.Instance.ShowFullScreenAd();
             GameManager.Instance.AddCoins(Constants.LEVELCOMPLETECOINS);
         }
@@ -1295,9 +1295,7 @@ public class PlayerController : MonoBehaviour
         }
 
         yield return new WaitForSeconds(seconds);
-        Vector3 hitPostion = collisionInfo.transform.position;
-        Vector3 rotateVector = LookAwayFrom(hitPostion);
-        collisionInfo.transform.LookAt(rotateVector);
+        collisionInfo.transform.LookAt(LookAwayFrom(collisionInfo.transform.position));
         Vector3 force = new Vector3(0, calculatedForce, calculatedForce);
         collisionInfo.rigidbody.AddForce(force);
         collisionInfo.rigidbody.AddTorque(Vector3.up * calculatedForce);
@@ -1309,8 +1307,7 @@ public class PlayerController : MonoBehaviour
     Vector3 LookAwayFrom(Vector3 point)
     {
 
-        Vector3 awayPoint = 2f * point - transform.position;
-        return awayPoint;
+        return 2f * point - transform.position;
 
     }
 

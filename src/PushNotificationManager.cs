@@ -5,8 +5,6 @@ public class PushNotificationManager : MonoBehaviour {
     static string extraMessage = null;
     public static bool gotFreeCoins;
 
-    public PushNotificationManager() { }
-
     void Start() {
         gotFreeCoins = false;
         extraMessage = null;

@@ -100,7 +100,7 @@ public class RuningManController : MonoBehaviour {
 			isRanOnce=true;
 			chkAttack=true;
 			
-			GameObject.FindGameObjectWithTag("Player").gameObject.SendMessage("Attack");
+			GameObject.FindGameObjectWithTag("Player").SendMessage("Attack");
 			
 			GetComponent<Animator>().SetBool("IsRun",false);
 			GetComponent<Animator>().SetBool("IsIdle",false);

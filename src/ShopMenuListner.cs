@@ -26,7 +26,7 @@ public class ShopMenuListner : MonoBehaviour
 		
 		for(int i = 0 ; i < MetaData.TOTALPACKAGES ; i++)
 		{
-			packagePrices[i].text = MetaData.inappPackagesPrices[i].ToString();
+			packagePrices[i].text = MetaData.inappPackagesPrices[i];
 			packageAmount[i].text = "+" + MetaData.Instance.inappPackegesAmount[i].ToString();
 		}
 	}
