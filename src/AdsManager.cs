@@ -3,7 +3,7 @@ using UnityEngine;
 public class AdsManager : SingeltonBase<AdsManager> {
 
     private bool IsInterstisialsAdReady = false;
-    private GoogleMobileAdBanner banner1;
+    private GoogleMobileAdBanner banner;
     [HideInInspector]
     public bool isAdsAvailable;
     private int counter;
@@ -46,13 +46,13 @@ public class AdsManager : SingeltonBase<AdsManager> {
 
     public void CreateBanner() {
         if(!UserData.isAdsRemoved)
-            banner1 = SA_Singleton<AndroidAdMobController>.instance.CreateAdBanner(TextAnchor.UpperCenter, GADBannerSize.BANNER);
+            banner = SA_Singleton<AndroidAdMobController>.instance.CreateAdBanner(TextAnchor.UpperCenter, GADBannerSize.BANNER);
     }
 
     public void ShowBanner() {
-        if(banner1 != null) {
-            banner1.Show();
-            if(banner1.IsLoaded) {
+        if(banner != null) {
+            banner.Show();
+            if(banner.IsLoaded) {
                 isAdsAvailable = true;
             }
             else {
@@ -62,8 +62,8 @@ public class AdsManager : SingeltonBase<AdsManager> {
     }
 
     public void HideBanner() {
-        if(banner1 != null) {
-            banner1.Hide();
+        if(banner != null) {
+            banner.Hide();
         }
     }
 

@@ -29,13 +29,13 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     bool isLevelFailOrComplete;
     /// <summary>
-    /// The Blood Slats Position
+    /// The Blood Splat Positions
     /// </summary>
     public Transform[] bloodSplatPos;
     /// <summary>
-    /// The Blood Slat Material
+    /// The Blood Splat Material
     /// </summary>
-    private GameObject bloodSlats;
+    private GameObject bloodSplat;
     /// <summary>
     /// The Blood Clash Effect Material
     /// </summary>
@@ -196,7 +196,7 @@ public class PlayerController : MonoBehaviour
 
         GetComponent<Rigidbody>().centerOfMass = new Vector3(0, -3f, 0);
         isLevelFinished = false;
-        bloodSlats = (GameObject)Resources.Load("BloodSplat");
+        bloodSplat = (GameObject)Resources.Load("BloodSplat");
         bloodCrush = (GameObject)Resources.Load("BloodCrush");
         isAlreadyReset = false;
     }
@@ -407,8 +407,8 @@ public class PlayerController : MonoBehaviour
                     {
                         Attack();
                         Vector3 vec = new Vector3(collisionInfo.transform.position.x, collisionInfo.transform.position.y + 1.4f, collisionInfo.transform.position.z);
-                        GameObject gg = (GameObject)Instantiate(Resources.Load("ComicEffect"), vec, Quaternion.identity);
-                        Destroy(gg, 0.5f);
+                        GameObject comicEffect = (GameObject)Instantiate(Resources.Load("ComicEffect"), vec, Quaternion.identity);
+                        Destroy(comicEffect, 0.5f);
                     }
                 }
                 else
@@ -428,8 +428,8 @@ public class PlayerController : MonoBehaviour
                         Invoke("playAttackSound", 0.2f);
                         Attack();
                         Vector3 vec = new Vector3(collisionInfo.transform.position.x, collisionInfo.transform.position.y + 1, collisionInfo.transform.position.z);
-                        GameObject gg = (GameObject)Instantiate(Resources.Load("ComicEffect"), vec, Quaternion.identity);
-                        Destroy(gg, 0.5f);
+                        GameObject comicEffect = (GameObject)Instantiate(Resources.Load("ComicEffect"), vec, Quaternion.identity);
+                        Destroy(comicEffect, 0.5f);
 
                         if (!collisionInfo.gameObject.name.Contains("Army"))
                         {
@@ -658,7 +658,7 @@ public class PlayerController : MonoBehaviour
                 this.gameObject.GetComponent<Animator>().SetBool("IsWalkBack", false);
                 this.gameObject.GetComponent<Animator>().SetBool("IsAttackOnPress", false);
                 this.gameObject.GetComponent<Animator>().SetBool("IsBackAttack", false);
-                wolfTurn();
+                turnPlayer();
             }
             else if (joyStick.position.y > 0.1 && joyStick.position.y < 0.25)
             {
@@ -677,8 +677,8 @@ public class PlayerController : MonoBehaviour
                 this.gameObject.GetComponent<Animator>().SetBool("IsWalkBack", false);
                 this.gameObject.GetComponent<Animator>().SetBool("IsAttackOnPress", false);
                 this.gameObject.GetComponent<Animator>().SetBool("IsBackAttack", false);
-                wolfTransLate();
-                wolfTurn();
+                translatePlayer();
+                turnPlayer();
             }
             else if (joyStick.position.y >= 0.25)
             {
@@ -697,8 +697,8 @@ public class PlayerController : MonoBehaviour
                 this.gameObject.GetComponent<Animator>().SetBool("IsWalkBack", false);
                 this.gameObject.GetComponent<Animator>().SetBool("IsAttackOnPress", false);
                 this.gameObject.GetComponent<Animator>().SetBool("IsBackAttack", false);
-                wolfTransLate();
-                wolfTurn();
+                translatePlayer();
+                turnPlayer();
             }
             else if (joyStick.position.y < 0 && joyStick.position.y > -0.1)
             {
@@ -734,8 +734,8 @@ public class PlayerController : MonoBehaviour
                 this.gameObject.GetComponent<Animator>().SetBool("IsWalk", false);
                 this.gameObject.GetComponent<Animator>().SetBool("IsAttackOnPress", false);
                 this.gameObject.GetComponent<Animator>().SetBool("IsBackAttack", false);
-                wolfTransLate();
-                wolfTurn();
+                translatePlayer();
+                turnPlayer();
             }
             else if (joyStick.position.y < -0.25)
             {
@@ -755,8 +755,8 @@ public class PlayerController : MonoBehaviour
                 this.gameObject.GetComponent<Animator>().SetBool("IsAttackOnPress", false);
                 this.gameObject.GetComponent<Animator>().SetBool("IsBackAttack", false);
                 isPreviousStateRun = true;
-                wolfTransLate();
-                wolfTurn();
+                translatePlayer();
+                turnPlayer();
             }
         }
         else
@@ -779,7 +779,7 @@ public class PlayerController : MonoBehaviour
                     this.gameObject.GetComponent<Animator>().SetBool("IsWalkBack", false);
                     this.gameObject.GetComponent<Animator>().SetBool("IsAttackOnPress", false);
                     this.gameObject.GetComponent<Animator>().SetBool("IsBackAttack", false);
-                    wolfTransLate();
+                    translatePlayer();
                 }
                 else if (Input.GetAxis("Vertical") > 0.1f)
                 {
@@ -798,7 +798,7 @@ public class PlayerController : MonoBehaviour
                     this.gameObject.GetComponent<Animator>().SetBool("IsAttackOnPress", false);
                     this.gameObject.GetComponent<Animator>().SetBool("IsBackAttack", false);
                     isPreviousStateRun = true;
-                    wolfTransLate();
+                    translatePlayer();
                 }
                 else if (Input.GetAxis("Vertical") < -0.1f)
                 {
@@ -818,7 +818,7 @@ public class PlayerController : MonoBehaviour
                     this.gameObject.GetComponent<Animator>().SetBool("IsAttackOnPress", false);
                     this.gameObject.GetComponent<Animator>().SetBool("IsBackAttack", false);
                     isPreviousStateRun = true;
-                    wolfTransLate();
+                    translatePlayer();
                 }
                 if (Input.GetAxis("Vertical") > 0.001f)
                 {
@@ -871,7 +871,7 @@ public class PlayerController : MonoBehaviour
     /// <summary>
     /// The method to Player Linear Movement
     /// </summary>
-    private void wolfTransLate()
+    private void translatePlayer()
     {
 
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.WindowsEditor)
@@ -914,7 +914,7 @@ public class PlayerController : MonoBehaviour
     /// <summary>
     /// The Method To Player Rotation
     /// </summary>
-    private void wolfTurn()
+    private void turnPlayer()
     {
         if (UserData.accelerometerFactor == 2)
         {
@@ -1263,9 +1263,9 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     void instantiateThunderEffect()
     {
-        GameObject claw = transform.FindChild("ThunderEffectPosition").gameObject;
+        GameObject thunderPosition = transform.FindChild("ThunderEffectPosition").gameObject;
         var particle = Resources.Load("RoarEffect") as GameObject;
-        var clone = Instantiate(particle, claw.transform.position, Quaternion.Euler(particle.transform.eulerAngles)) as GameObject;
+        var clone = Instantiate(particle, thunderPosition.transform.position, Quaternion.Euler(particle.transform.eulerAngles)) as GameObject;
         Destroy(clone, 1.8f);
     }
 
